@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class Rot : MonoBehaviour {
+	
+	void Start () 
+	{
+	}
+
+	void Update () 
+	{
+	}
+}
