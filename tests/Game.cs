@@ -16,6 +16,7 @@ static class Game
 	{
 		StringWriter output = new StringWriter ();
 		Host.Run (output, prepare, commands);
+		Assert.DoesNotContain ("exception", output.ToString ());
 		return output.ToString ();
 	}
 
