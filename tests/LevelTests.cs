@@ -83,11 +83,16 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void ClockRunsOutAfterSixtySecondsOfPlayAndStopsWhilePaused ()
+	public void ClockRunsOutAfterSixtySecondsOfPlayOrAPenaltyAndStopsWhilePaused ()
 	{
 		string output = Game.Level (1, null, "wait 30", "click Pause", "wait 40", "click Resume", "wait 29", "show GameOverDialogue", "wait 1.5", "show GameOverDialogue");
 		Assert.Matches ("GameOverDialogue: hidden.*\\s+vibrate[\\s\\S]*sound Sounds/fail\\s+GameOverDialogue: active.*sprite timeup", output);
 		Assert.Equal (0, PlayerPrefs.GetInt ("cash"));
+		Game.Level (1, null, "wait 5");
+		((GameTimer)GameObject.Find ("GameTimer(Clone)").GetComponent ("GameTimer")).Decrement (100);
+		for (int frame = 0; frame < 45; frame++)
+			Engine.Step ();
+		Assert.Equal ("timeup", GameObject.Find ("GameOverDialogue").GetComponent<SpriteRenderer> ().sprite.name);
 	}
 
 	[Fact]

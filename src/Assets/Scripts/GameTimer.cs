@@ -21,7 +21,7 @@ public class GameTimer : MonoBehaviour
 		
 	
 	
-	public GameTimer()
+	void Awake()
 	{
 		this.texture_gameplay_timebar_clock = (Texture2D)Resources.Load("GamePlay/timebar_clock", typeof(Texture2D));
 		this.texture_gameplay_timebar = (Texture2D)Resources.Load("GamePlay/timebar", typeof(Texture2D));
@@ -121,9 +121,9 @@ public class GameTimer : MonoBehaviour
 	public void Increment(float t)
 	{
 		start+=t;
-		if (start > Time.timeSinceLevelLoad)
+		if (start > Time.timeSinceLevelLoad - paused_seconds)
 		{
-			reset();
+			start = Time.timeSinceLevelLoad - paused_seconds;
 		}
 	}
 	
@@ -131,9 +131,9 @@ public class GameTimer : MonoBehaviour
 	public void Decrement(float t)
 	{
 		start-=t;
-		if (start < 0)
+		if (start < Time.timeSinceLevelLoad - paused_seconds - timeDelay)
 		{
-			reset();
+			start = Time.timeSinceLevelLoad - paused_seconds - timeDelay;
 		}
 	}
 	
