@@ -93,13 +93,13 @@ public class GamePlayScript : MonoBehaviour
 
 
 	// Use this for initialization
-	private GameObject tempChar;
+	private GameObject chartboostPrefab;
 	private GameObject vehicalesParent;
 
 	void Start ()
 	{
-		tempChar = Resources.Load ("Chartboost") as GameObject;
-		Instantiate (tempChar, transform.position, transform.rotation);
+		chartboostPrefab = Resources.Load ("Chartboost") as GameObject;
+		Instantiate (chartboostPrefab, transform.position, transform.rotation);
 
 		vehicalesParent = GameObject.Find ("Cars");
 
@@ -129,15 +129,13 @@ public class GamePlayScript : MonoBehaviour
 		levelName = (Texture2D)Resources.Load ("Names/l" + (level - 3), typeof(Texture2D));
 
 
-		string carName = PlayerPrefs.GetString ("selected_car");
-
 
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
 
 
 		PlayerPrefs.SetFloat ("gametime", 2000.0f);
 
-		GamePlaySoundsMethod ();
+		LoadGamePlaySounds ();
 		cars_array = new ArrayList ();
 
 
@@ -203,7 +201,7 @@ public class GamePlayScript : MonoBehaviour
 
 	private AudioClip sound_ignition, sound_win, sound_fail, sound_star, sound_touch, sound_crash, sound_coinMixer;
 
-	void GamePlaySoundsMethod ()
+	void LoadGamePlaySounds ()
 	{
 
 		sound_ignition = GamePlaySounds.Sound_ignition ();
@@ -433,35 +431,35 @@ public class GamePlayScript : MonoBehaviour
 
 	}
 
-	public void SetGameOverWithCrash (int val)
+	public void SetGameOverWithCrash (int reason)
 	{
 		Rotation.stopsteer = false;
 
 		GameOverDialogue.SetActive (true);
-		int das = gameTimer.GetElapsedTime ();
-		PlayerPrefs.SetString ("time", das + " sec");
+		int elapsedTime = gameTimer.GetElapsedTime ();
+		PlayerPrefs.SetString ("time", elapsedTime + " sec");
 
-		PlayerPrefs.SetInt ("mm", das / 60);
-		PlayerPrefs.SetInt ("ss", das % 60);
+		PlayerPrefs.SetInt ("mm", elapsedTime / 60);
+		PlayerPrefs.SetInt ("ss", elapsedTime % 60);
 
 		Handheld.Vibrate ();
-		int vall = (Application.loadedLevel - 3) * 100;
+		int levelBonus = (Application.loadedLevel - 3) * 100;
 
-		float wTime = (Level_WorstTime [Application.loadedLevel - 4] - das) / 60.0f * 100.0f;
+		float timeBonus = (Level_WorstTime [Application.loadedLevel - 4] - elapsedTime) / 60.0f * 100.0f;
 
 		int carScore = PlayerPrefs.GetInt ("carscore");
 		formula = 0;
 		int[] life_arr = { 25, 50, 100, 100, 100, 100 };
 
 		if (Application.loadedLevel - 4 <= 4) {
-			formula = vall + (int)wTime + carScore;
+			formula = levelBonus + (int)timeBonus + carScore;
 		} else if (life > 0) {
-			formula = vall + (int)wTime + life_arr [life - 1] + carScore;
+			formula = levelBonus + (int)timeBonus + life_arr [life - 1] + carScore;
 		} else {
-			formula = vall + (int)wTime + life_arr [0] + carScore;
+			formula = levelBonus + (int)timeBonus + life_arr [0] + carScore;
 		}
 		bool show = false;
-		if (val == 1) {
+		if (reason == (int)GameOverReason.CRASH) {
 			audio.PlayOneShot (sound_crash);
 			StopGameObjects (true);
 
@@ -469,7 +467,7 @@ public class GamePlayScript : MonoBehaviour
 			iTween.ShakePosition (gameObject, iTween.Hash ("x", 0.1f, "y", 0.1f, "time", .5f));
 			selectedCar.GetComponent ("CarController").SendMessage ("isGameStarted", false);
 			StartCoroutine ("wait");
-			selectedCar.GetComponent ("CarController").SendMessage (("stopAllSounds"));
+			selectedCar.GetComponent ("CarController").SendMessage ("stopAllSounds");
 			isCrashed = true;
 			isGameOver = true;
 
@@ -477,7 +475,7 @@ public class GamePlayScript : MonoBehaviour
 			PlayerPrefs.SetInt ("cash_level" + (Application.loadedLevel - 4), 0);
 			PlayerPrefs.Save ();
 			show = true;
-		} else if (val == 2) {
+		} else if (reason == (int)GameOverReason.PARKING_SUCCESSFULL) {
 			
 			// Completed level				; stop timer; calculate score
 			StopGameObjects (true);
@@ -505,19 +503,19 @@ public class GamePlayScript : MonoBehaviour
 			isGameOver = true;
 			isCrashed = false;
 
-			int bTime = Level_BestTime [level - 4] * 4;
-			int wTimeee = Level_WorstTime [level - 4] * 4;
+			int bestTime = Level_BestTime [level - 4] * 4;
+			int worstTime = Level_WorstTime [level - 4] * 4;
 
 			if (PlayerPrefs.GetInt ("time_level" + (Application.loadedLevel - 4), -1) == -1) {
-				PlayerPrefs.SetInt ("time_level" + (Application.loadedLevel - 4), das);
+				PlayerPrefs.SetInt ("time_level" + (Application.loadedLevel - 4), elapsedTime);
 				PlayerPrefs.Save ();
 			}
-			if (das < PlayerPrefs.GetInt ("time_level" + (Application.loadedLevel - 4), 0)) {
-				PlayerPrefs.SetInt ("time_level" + (Application.loadedLevel - 4), das);
+			if (elapsedTime < PlayerPrefs.GetInt ("time_level" + (Application.loadedLevel - 4), 0)) {
+				PlayerPrefs.SetInt ("time_level" + (Application.loadedLevel - 4), elapsedTime);
 				PlayerPrefs.Save ();
 			}
 
-			if (das <= bTime) {
+			if (elapsedTime <= bestTime) {
 
 				Cashshow.SetActive (true);
 				Cashshow.GetComponent<TextMesh> ().text = PlayerPrefs.GetInt ("cash_level" + (Application.loadedLevel - 4)).ToString ();
@@ -537,7 +535,7 @@ public class GamePlayScript : MonoBehaviour
 				if (PlayerPrefs.GetInt ("level_star" + (Application.loadedLevel - 4), 0) < 3) {
 					PlayerPrefs.SetInt ("level_star" + (Application.loadedLevel - 4), 3);
 				}
-			} else if (das <= bTime + (wTimeee - bTime) / 2) {
+			} else if (elapsedTime <= bestTime + (worstTime - bestTime) / 2) {
 				Cashshow.SetActive (true);
 				Cashshow.GetComponent<TextMesh> ().text = PlayerPrefs.GetInt ("cash_level" + (Application.loadedLevel - 4)).ToString ();
 
@@ -557,7 +555,7 @@ public class GamePlayScript : MonoBehaviour
 					PlayerPrefs.SetInt ("level_star" + (Application.loadedLevel - 4), 2);
 
 				}
-			} else if (das > bTime + (wTimeee - bTime) / 2) {
+			} else if (elapsedTime > bestTime + (worstTime - bestTime) / 2) {
 				Cashshow.SetActive (true);
 				Cashshow.GetComponent<TextMesh> ().text = PlayerPrefs.GetInt ("cash_level" + (Application.loadedLevel - 4)).ToString ();
 
@@ -582,7 +580,7 @@ public class GamePlayScript : MonoBehaviour
 			show = true;
 			audio.PlayOneShot (sound_win);
 
-		} else if (val == 3) {
+		} else if (reason == (int)GameOverReason.TIME_OUT) {
 			// Time Over: stop timer; calculate score
 			StopGameObjects (true);
 
