@@ -1,7 +1,7 @@
 using UnityEngine;
 
 // The tractor: the pedal drives it along its own forward axis, and the steering chosen in the main menu
-// (PlayerPrefs "steering": 0 wheel, 1 tilt) turns it while Rotation.stopsteer is on. Its AudioSource is the engine.
+// (PlayerPrefs "steering": 0 wheel, 1 tilt) turns it while Rotation.canSteer is on. Its AudioSource is the engine.
 public class CarController : MonoBehaviour
 {
 	public float speed = 5.0f;
@@ -33,7 +33,7 @@ public class CarController : MonoBehaviour
 		if (!started || paused)
 			return;
 		transform.Translate (0, 0, Input.GetAxis ("Vertical") * speed * Time.deltaTime);
-		if (Rotation.stopsteer)
+		if (Rotation.canSteer)
 		{
 			float steer = PlayerPrefs.GetInt ("steering") == 1 ? Input.acceleration.x : Input.GetAxis ("Horizontal");
 			transform.Rotate (0, steer * turnSpeed * Time.deltaTime, 0);

@@ -221,7 +221,7 @@ public class GamePlayScript : MonoBehaviour
 		
 		iTween.MoveTo (label, iTween.Hash ("x", Utils.getX (2f), "easetype", "easeInOutBack", "delay", 2.0f, "oncomplete", "f2", "oncompletetarget", gameObject));
 		audio.PlayOneShot (sound_ignition);
-		Rotation.stopsteer = true;
+		Rotation.canSteer = true;
 		ResumeGame ();
 
 	}
@@ -283,7 +283,7 @@ public class GamePlayScript : MonoBehaviour
 		} else {
 			PlayerPrefs.SetInt ("GamePlayAd", 0);
 		}
-		Rotation.stopsteer = true;
+		Rotation.canSteer = true;
 
 		Play_ButtonClickSound ();
 
@@ -327,7 +327,7 @@ public class GamePlayScript : MonoBehaviour
 		
 
 		Play_ButtonClickSound ();
-		Rotation.stopsteer = true;
+		Rotation.canSteer = true;
 		pauseDialog.Hide ();
 		isGamePaused = false;
 		ResumeGame ();
@@ -338,7 +338,7 @@ public class GamePlayScript : MonoBehaviour
 	private void MainMenu_Button_Pause_OnClick ()
 	{
 		if (isGameStarted) {
-			Rotation.stopsteer = false;
+			Rotation.canSteer = false;
 			Play_ButtonClickSound ();
 			pauseDialog.Show ();
 			MoPubAds.showBanner ();
@@ -433,7 +433,7 @@ public class GamePlayScript : MonoBehaviour
 
 	public void SetGameOverWithCrash (int reason)
 	{
-		Rotation.stopsteer = false;
+		Rotation.canSteer = false;
 
 		GameOverDialogue.SetActive (true);
 		int elapsedTime = gameTimer.GetElapsedTime ();

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Rotation : MonoBehaviour {
 	
-	public static bool stopsteer;
+	public static bool canSteer;
 
 	void Start () 
 	{
