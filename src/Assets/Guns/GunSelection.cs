@@ -9,7 +9,7 @@ public class GunSelection : MonoBehaviour {
 	bool IscurrentGunLocked;
 	int Totalscore;
 	int[] gunPoints;
-	int temp;
+	int shownGun;
 	
 	public GameObject right;
 	public GameObject left;
@@ -38,7 +38,7 @@ public class GunSelection : MonoBehaviour {
 		}
 		IscurrentGunLocked = false;
 		Currentindex = 0;
-		PlayerPrefs.SetInt("Gun"+temp,1);
+		PlayerPrefs.SetInt("Gun"+shownGun,1);
 	}
 	
 	
@@ -62,7 +62,7 @@ public class GunSelection : MonoBehaviour {
 				Guns[Currentindex].SetActive(false);
 				Currentindex--;
 				Guns[Currentindex].SetActive(true);
-				temp = Currentindex;
+				shownGun = Currentindex;
 				
 			}
 			if(hit.collider.gameObject == right && Currentindex < Guns.Length - 1)
@@ -73,7 +73,7 @@ public class GunSelection : MonoBehaviour {
 				Guns[Currentindex].SetActive(true);
 				if(Currentindex>0)
 				{
-					temp = Currentindex;
+					shownGun = Currentindex;
 				}
 			
 			}
@@ -87,8 +87,8 @@ public class GunSelection : MonoBehaviour {
 			
 			if(hit.collider.gameObject == buyButton )
 			{
-				CheckLocked(temp);
-				Debug.Log(temp);
+				CheckLocked(shownGun);
+				Debug.Log(shownGun);
 			}
 			if(hit.collider.gameObject == backButton )
 			{
@@ -96,7 +96,7 @@ public class GunSelection : MonoBehaviour {
 			}
 		}
 		
-		if(PlayerPrefs.GetInt("Gun"+temp) == 1)
+		if(PlayerPrefs.GetInt("Gun"+shownGun) == 1)
 		{
 			Locked.SetActive(false);
 			buyButton.SetActive(false);
@@ -116,7 +116,7 @@ public class GunSelection : MonoBehaviour {
 		{
 			Debug.Log("here");
 			IscurrentGunLocked =false;
-			PlayerPrefs.SetInt("Gun"+temp,1);
+			PlayerPrefs.SetInt("Gun"+shownGun,1);
 		}
 		else
 		{

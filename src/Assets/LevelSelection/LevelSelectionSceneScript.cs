@@ -73,21 +73,21 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 		audio.PlayOneShot(sound_touch);
 	}
 	
-	public void CheckLevelLocked(int temp)
+	public void CheckLevelLocked(int level)
 	{
 		audio.PlayOneShot(sound_touch);
-		if(temp < unlockedLevels )
+		if(level < unlockedLevels )
 		{
-			PlayerPrefs.SetInt("level",temp + 4);
+			PlayerPrefs.SetInt("level",level + 4);
 			PlayerPrefs.Save();
 			loading.SetActive(true);
 			Application.LoadLevel(PlayerPrefs.GetInt("level"));
 		}
 	}
 	
-	public void LevelLockDisplay(int temp)
+	public void LevelLockDisplay(int unlocked)
 	{
-		for(int i = temp; i< Locks.Length;i++)
+		for(int i = unlocked; i< Locks.Length;i++)
 		{
 			Locks[i].SetActive(true);
 		}
