@@ -165,11 +165,6 @@ namespace UnityEngine
 		{
 			return new Ray (new Vector3 (point.x, point.y, transform.position.z), Vector3.forward);
 		}
-
-		public Vector3 WorldToScreenPoint (Vector3 point)
-		{
-			return new Vector3 (point.x, point.y, 0);
-		}
 	}
 
 	public class AudioClip : Object

@@ -12,10 +12,8 @@ public class MultiResGameObject : MonoBehaviour {
 		float initialHeight = Screen.height;
 
 		float currentScaleX  = transform.localScale.x;
-		float currentScaleY = transform.localScale.y;
 
 		float sX = currentScaleX *(480.0f / 800.0f)*(initialWidth/initialHeight);
-		float sY = currentScaleY *(800.0f/ 480.0f)*(initialWidth/initialHeight);
 
 		if(MultiresScale)
 		transform.localScale = new Vector3(sX, transform.localScale.y, transform.localScale.z);

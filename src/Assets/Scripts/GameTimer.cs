@@ -56,7 +56,7 @@ public class GameTimer : MonoBehaviour
 	private void DrawBackground(float x, float y, Texture2D texture_,float offsetX, float offsetY)
 	{
 		
-		offsetY = (float)(texture_.height * (offsetY/100));
+		offsetY = texture_.height * (offsetY/100);
 		
 		GUI.DrawTexture(new Rect(Utils.getX(x),Utils.getY(y), Utils.getX(texture_.width), Utils.getY(texture_.height + offsetY)),texture_);
 	}
@@ -66,13 +66,13 @@ public class GameTimer : MonoBehaviour
 	{
 		
 		
-		offsetX = (float)(Utils.getX(texture_.width) * (offsetX/100));
-		offsetY = (float)((Utils.getY(texture_.height)) * (offsetY/100));
+		offsetX = Utils.getX(texture_.width) * (offsetX/100);
+		offsetY = Utils.getY(texture_.height) * (offsetY/100);
 		
 		
 		if (isPaused == false && GamePlayScript.isGameOver == false && isStarted == true)
 		{
-			timebar_rect.width = Utils.getX(this.texture_gameplay_timebar.width) - (float)(Utils.getX(offsetx) * (float)(Time.timeSinceLevelLoad - start - paused_seconds));
+			timebar_rect.width = Utils.getX(this.texture_gameplay_timebar.width) - Utils.getX(offsetx) * (float)(Time.timeSinceLevelLoad - start - paused_seconds);
 		}
 		
 		GUI.DrawTexture(timebar_rect,texture_);

@@ -129,7 +129,6 @@ public class MainMenuSceneScript : MonoBehaviour {
 		disableButtons = false;
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
 		
-		rateusDialog = null; 
 		rateusDialog = new RateUsDialog();
 		rateusDialog.RateUs_Button_Later_OnClick += RateUs_Button_Later_OnClick;
 		rateusDialog.RateUs_Button_Sure_OnClick += RateUs_Button_Sure_OnClick;
@@ -160,7 +159,7 @@ public class MainMenuSceneScript : MonoBehaviour {
 		StartCoroutine("wait");
 	}
 
-	System.Collections.IEnumerator wait()
+	IEnumerator wait()
 	{
 		yield return new WaitForSeconds(0.5f);
 		Application.LoadLevel(1);
