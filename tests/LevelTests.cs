@@ -89,7 +89,7 @@ public class LevelTests
 		Assert.Matches ("GameOverDialogue: hidden.*\\s+vibrate[\\s\\S]*sound Sounds/fail\\s+GameOverDialogue: active.*sprite timeup", output);
 		Assert.Equal (0, PlayerPrefs.GetInt ("cash"));
 		Game.Level (1, null, "wait 5");
-		((GameTimer)GameObject.Find ("GameTimer(Clone)").GetComponent ("GameTimer")).Decrement (100);
+		GameObject.Find ("GameTimer(Clone)").GetComponent<GameTimer> ().Decrement (100);
 		for (int frame = 0; frame < 45; frame++)
 			Engine.Step ();
 		Assert.Equal ("timeup", GameObject.Find ("GameOverDialogue").GetComponent<SpriteRenderer> ().sprite.name);
